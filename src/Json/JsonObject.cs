@@ -77,14 +77,14 @@ namespace Json
                 }
                 // Nested brackets are counted so that commas and colons inside them do not split
                 // the top level. The builder keeps the nested text whole for JsonProperty.Parse.
-                if ((charItem == '[' || charItem == '{') && quotationStack.Count == 0)
+                if ((charItem == '[' || charItem == '{') && quotationStack.Count == 0 && !isString)
                 {
                     //同括号计数。
                     braceStack.Push(charItem == '[' ? ']' : '}');
                     strBuilder.Append(charItem);
                     continue;
                 }
-                else if ((charItem == ']' || charItem == '}') && quotationStack.Count == 0 &&
+                else if ((charItem == ']' || charItem == '}') && quotationStack.Count == 0 && !isString &&
                     braceStack.Peek() == charItem)
                 {
                     //同括号配对。
@@ -103,7 +103,7 @@ namespace Json
                     strBuilder.Length = 0;
                     continue;
                 }
-                else if (charItem == ',' && quotationStack.Count == 0 && braceStack.Count == 0)
+                else if (charItem == ',' && quotationStack.Count == 0 && braceStack.Count == 0 && !isString)
                 {
                     //值分隔符
                     if (null != property)
@@ -118,7 +118,7 @@ namespace Json
                 }
                 else
                 {
-                    // Toggling on '"' keeps spaces inside string values.
+                    // Toggling on '"' keeps spaces, commas and brackets inside string values.
                     if (charItem == '"')
                     {
                         isString = !isString;

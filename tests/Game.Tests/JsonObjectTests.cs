@@ -29,6 +29,9 @@ public class JsonObjectTests
         Assert.Equal(2, tags[1].GetValue<List<JsonProperty>>().Count);
         Assert.Null(level.Properties<string>("level"));
         Assert.Equal(new[] { "Name", "level", "open", "boss", "pos", "stars", "tags" }, level.GetPropertyNames());
+        JsonObject note = new JsonObject("{\"note\":\"a, [b}]\",\"open\":true}");
+        Assert.Equal("a, [b}]", note.Properties<string>("note"));
+        Assert.Equal(true, note.Properties<object>("open"));
     }
 
     [Fact]
